@@ -132,8 +132,8 @@ namespace Honeywell.Mobility.Print {
 			}
 			catch(Exception e)
 			{
-  				// Special handling for certain internal errors
-  				if(e is LinePrinterException)
+  				// Special handling for the config reader's errors
+  				if(e is CommunicationEngineException)
   				{
   				    throw new LinePrinterException(
   						LinePrinterException.ErrorTypes.CONFIG_ERROR,
