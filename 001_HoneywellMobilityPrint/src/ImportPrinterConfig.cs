@@ -164,7 +164,7 @@ namespace Honeywell.Mobility.Print
 										break;
 
                                     case "IPPORT":
-                                        portSet.Port.Put(xtrReader.Value);
+                                        portSet.IPPort.Put(xtrReader.Value);
                                         break;
 
                                     // The IP size and timeout attributes are stored in the IR
@@ -333,7 +333,6 @@ namespace Honeywell.Mobility.Print
                             if (xtrReader.Value.Length > 0)
                             {
                                 xtrReader.Value.Trim();
-                                // This text overwrites any IPPORT attribute read above.
                                 portSet.Port.Put(xtrReader.Value.Trim());
                             }
                             else

@@ -9,27 +9,32 @@ using Xunit;
 namespace Honeywell.Tests
 {
 	/// <summary>
-	/// Part 001 on its FILE printer, through LinePrinter as the example uses it, with the
-	/// example's config written to a temporary folder.
+	/// Part 001 through LinePrinter as the example uses it, with the example's config written to
+	/// a temporary folder. LinePrinter keeps one static engine: its tests run in one collection.
 	/// </summary>
 	[Collection("LinePrinter")]
-	public class LinePrinterTests : IDisposable
+	public abstract class LinePrinterTestBase : IDisposable
 	{
 		protected readonly string dir = Path.Combine(Path.GetTempPath(), "lp" + Guid.NewGuid().ToString("N"));
 		protected readonly string config;
 		protected readonly string output;
 		protected readonly List<string> events = new List<string>();
+		readonly List<LinePrinter> printers = new List<LinePrinter>();
 
-		public LinePrinterTests()
+		protected LinePrinterTestBase()
 		{
 			Directory.CreateDirectory(dir);
 			output = Path.Combine(dir, "out.prn");
 			config = WriteConfig(File.ReadAllText("LinePrinterConfig.xml"));
 		}
 
-		public void Dispose()
+		/// <summary>
+		/// Closes every printer made, so that a failed Open leaves no job in progress.
+		/// </summary>
+		public virtual void Dispose()
 		{
-			new LinePrinter().Close();
+			foreach (LinePrinter lp in printers)
+				lp.Close();
 			Directory.Delete(dir, true);
 		}
 
@@ -47,6 +52,7 @@ namespace Honeywell.Tests
 		{
 			LinePrinter lp = new LinePrinter(configFile ?? config, printerID);
 			lp.StatusMessageEventEx += (s, e) => events.Add(e.MessageType.ToString().Substring(3));
+			printers.Add(lp);
 			return lp;
 		}
 
@@ -54,7 +60,14 @@ namespace Honeywell.Tests
 		{
 			return Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(output));
 		}
+	}
 
+	/// <summary>
+	/// Part 001 on its FILE printer.
+	/// </summary>
+	[Collection("LinePrinter")]
+	public class LinePrinterTests : LinePrinterTestBase
+	{
 		[Fact]
 		public void EnumeratePrintersListsEntryAndDisplayNames()
 		{
