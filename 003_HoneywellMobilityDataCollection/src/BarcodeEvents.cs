@@ -1009,7 +1009,7 @@ namespace Honeywell.Mobility.DataCollection
 
               byte[] cmdCode = new byte[commandLen];
               byte[] retBuffer = new byte[200];
-              int retBufferSize = -1;
+              int retBufferSize = retBuffer.Length;
               cmdCode[0] = GID; cmdCode[1] = FID;
 
               // invoke command
