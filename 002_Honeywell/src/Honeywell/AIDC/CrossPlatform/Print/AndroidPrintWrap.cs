@@ -14,11 +14,11 @@ namespace Honeywell.AIDC.CrossPlatform.Print
     /// </summary>
     internal class AndroidPrintWrap
     {
-        private LinePrinter mLinePrinter;
-        private LinePrinter.ExtraSettings mlineExtrSettings;
+        private Com.Honeywell.Mobility.Print.LinePrinter mLinePrinter;
+        private Com.Honeywell.Mobility.Print.LinePrinter.ExtraSettings mlineExtrSettings;
         
-        private LabelPrinter mLabelPrinter;
-        private LabelPrinter.ExtraSettings mlabelExtrSettings;
+        private Com.Honeywell.Mobility.Print.LabelPrinter mLabelPrinter;
+        private Com.Honeywell.Mobility.Print.LabelPrinter.ExtraSettings mlabelExtrSettings;
         
         const string LINE_PRINTER = "LinePrinter";
         const string LABEL_PRINTER = "LabelPrinter";
@@ -27,19 +27,20 @@ namespace Honeywell.AIDC.CrossPlatform.Print
         /// </summary>
         private string currentPrintType = string.Empty;
         //this is the constuctor called from derived classes of Printer
-        public AndroidPrintWrap(string jsonCmdAttribStr, string printerID, string printerURI, string printType)
+        public AndroidPrintWrap(string cmdAttribFilePath, string printerID, string printerURI, string printType)
         {   
+            string jsonCmdAttribStr = System.IO.File.ReadAllText(cmdAttribFilePath);
             currentPrintType = printType;
             if(LINE_PRINTER == currentPrintType) { 
-                mlineExtrSettings = new LinePrinter.ExtraSettings();
+                mlineExtrSettings = new Com.Honeywell.Mobility.Print.LinePrinter.ExtraSettings();
                 // Both printer types are given the application context, not an activity, so the
                 // wrapper does not hold a screen.
                 mlineExtrSettings.Context	= global::Android.App.Application.Context;
-                mLinePrinter = new LinePrinter(jsonCmdAttribStr, printerID, printerURI, mlineExtrSettings);
+                mLinePrinter = new Com.Honeywell.Mobility.Print.LinePrinter(jsonCmdAttribStr, printerID, printerURI, mlineExtrSettings);
             } else if(LABEL_PRINTER == currentPrintType) {
-                mlabelExtrSettings = new LabelPrinter.ExtraSettings();
+                mlabelExtrSettings = new Com.Honeywell.Mobility.Print.LabelPrinter.ExtraSettings();
                 mlabelExtrSettings.Context	= global::Android.App.Application.Context;
-                mLabelPrinter = new LabelPrinter(jsonCmdAttribStr, printerID, printerURI, mlabelExtrSettings);
+                mLabelPrinter = new Com.Honeywell.Mobility.Print.LabelPrinter(jsonCmdAttribStr, printerID, printerURI, mlabelExtrSettings);
             }
         }
 
@@ -200,7 +201,7 @@ namespace Honeywell.AIDC.CrossPlatform.Print
         /// Works only for a label printer; on a line printer the label field is null.
         /// </summary>
         public void SendLabel(string format, Dictionary<string,string> varDictionary) {
-            LabelPrinter.VarDictionary mvarDictionary = new LabelPrinter.VarDictionary();
+            Com.Honeywell.Mobility.Print.LabelPrinter.VarDictionary mvarDictionary = new Com.Honeywell.Mobility.Print.LabelPrinter.VarDictionary();
             // Iterate through the dictionary to build a LabelPrinter.VarDictionary Java object
             // which can be passed as parameter to WriteLabel
             foreach(KeyValuePair<string,string> dicEntry in varDictionary)
