@@ -1,12 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using Honeywell.AIDC.CrossPlatform.Print;
 
 namespace AidcPrintExample
 {
 	/// <summary>
-	/// Does a caller's part with the cross-platform print library: prints lines in bold and underline
-	/// on a line printer of a command profile, at a printer URI, and reports the bytes written.
-	/// Usage: AidcPrintExample PROFILE.json PRINTERID URI
+	/// Does a caller's part with the cross-platform print library: prints lines in bold and underline,
+	/// bar codes and an image on a line printer of a command profile, at a printer URI, reports the
+	/// bytes written and the printer's status, then prints a label on a label printer.
+	/// Usage: AidcPrintExample PROFILE.json PRINTERID URI [IMAGE] [LABELPRINTERID]
 	/// </summary>
 	class Program
 	{
@@ -28,10 +31,29 @@ namespace AidcPrintExample
 					printer.Underline = false;
 					printer.NewLine(2);
 					printer.WriteLine("Plain line");
+					printer.WriteBarcode(BarcodeSymbology.SYMBOLOGY_CODE39, "ABC123", 50, 10);
+					printer.WriteBarcode(BarcodeSymbology.SYMBOLOGY_CODE128, "Code 128", 40, 0);
+					if (args.Length > 3)
+					{
+						printer.WriteGraphic(args[3], ImageRotation.DEGREE_90, 8, 0, 0);
+						printer.WriteGraphicBase64(Convert.ToBase64String(File.ReadAllBytes(args[3])), ImageRotation.DEGREE_0, 0, 16, 8);
+					}
 					printer.FormFeed();
 					printer.Flush();
 					Console.WriteLine("bytes written: " + printer.BytesWritten);
+					Console.WriteLine("status: " + string.Join(",", printer.GetStatus()));
 					printer.Disconnect();
+				}
+				if (args.Length > 4)
+				{
+					using (LabelPrinter labels = new LabelPrinter(profile, args[4], uri))
+					{
+						labels.Connect();
+						labels.WriteLabel("Shipping", new Dictionary<string, string> { { "Name", "A. Smith" }, { "Street", "1 Main St" }, { "Parcel", "P-0042" } });
+						labels.Flush();
+						Console.WriteLine("label bytes written: " + labels.BytesWritten);
+						labels.Disconnect();
+					}
 				}
 				return 0;
 			}

@@ -64,8 +64,8 @@ namespace com.honeywell.mobility.print
 
 		/// <summary>
 		/// The profile's Graphic command, then the image's dots: turned by rotation (0, 90, 180 or 270
-		/// degrees), sized to width and height (the image's own size where 0), a row after the other,
-		/// eight dots a byte, the leftmost in the high bit, 1 for black.
+		/// degrees), sized to width and height (the image's own size where 0) by taking the nearest
+		/// pixel, a row after the other, eight dots a byte, the leftmost in the high bit, 1 for black.
 		/// </summary>
 		void writeGraphic(byte[] file, int rotation, int offset, int width, int height)
 		{
@@ -82,6 +82,7 @@ namespace com.honeywell.mobility.print
 			try
 			{
 				image = new Bitmap(new MemoryStream(file));
+				image.RotateFlip(turn);
 			}
 			catch (ArgumentException)
 			{
@@ -89,25 +90,22 @@ namespace com.honeywell.mobility.print
 			}
 			using (image)
 			{
-				image.RotateFlip(turn);
-				using (Bitmap sized = new Bitmap(image, width > 0 ? width : image.Width, height > 0 ? height : image.Height))
-				{
-					string head = Latin1.GetString(command("Graphic"));
-					List<byte> data = new List<byte>(Latin1.GetBytes(head.Replace("{offset}", offset.ToString())
-						.Replace("{width}", sized.Width.ToString()).Replace("{height}", sized.Height.ToString())));
-					for (int y = 0; y < sized.Height; y++)
-						for (int x = 0; x < sized.Width; x += 8)
+				int w = width > 0 ? width : image.Width, h = height > 0 ? height : image.Height;
+				string head = Latin1.GetString(command("Graphic"));
+				List<byte> data = new List<byte>(Latin1.GetBytes(head.Replace("{offset}", offset.ToString())
+					.Replace("{width}", w.ToString()).Replace("{height}", h.ToString())));
+				for (int y = 0; y < h; y++)
+					for (int x = 0; x < w; x += 8)
+					{
+						byte dots = 0;
+						for (int bit = 0; bit < 8 && x + bit < w; bit++)
 						{
-							byte dots = 0;
-							for (int bit = 0; bit < 8 && x + bit < sized.Width; bit++)
-							{
-								Color c = sized.GetPixel(x + bit, y);
-								if (c.A >= 128 && c.R * 299 + c.G * 587 + c.B * 114 < 128000) dots |= (byte)(0x80 >> bit);
-							}
-							data.Add(dots);
+							Color c = image.GetPixel((x + bit) * image.Width / w, y * image.Height / h);
+							if (c.A >= 128 && c.R * 299 + c.G * 587 + c.B * 114 < 128000) dots |= (byte)(0x80 >> bit);
 						}
-					send(data.ToArray());
-				}
+						data.Add(dots);
+					}
+				send(data.ToArray());
 			}
 		}
 	}

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Threading;
 using Honeywell.AIDC.CrossPlatform.Print;
@@ -134,6 +136,88 @@ namespace Honeywell.Tests
 			Assert.Equal(JavaSide.PrinterException.ErrorNoConnection, JavaError(() => new LinePrinter("PrinterProfile.json", "LinePrinter1", "tcp://127.0.0.1:1").Connect()));
 			Assert.Equal(JavaSide.PrinterProxy.ErrorNoConnection, JavaSide.PrinterException.ErrorNoConnection);
 			Assert.NotEqual(0, JavaSide.PrinterException.ErrorNoConnection);
+		}
+		[Fact]
+		public void BarcodesUseTheProfilesCommands()
+		{
+			using (LinePrinter printer = Connected())
+			{
+				printer.WriteBarcode(BarcodeSymbology.SYMBOLOGY_CODE39, "ABC123", 50, 10);
+				printer.WriteBarcode(BarcodeSymbology.SYMBOLOGY_CODE128, "x y", 40, 0);
+				printer.Disconnect();
+			}
+
+			Assert.Equal("\x1B@\x1B" + "B1;50;10;ABC123\r\n\x1B" + "B2;40;0;x y\r\n", Received("x y\r\n"));
+		}
+
+		/// <summary>A 4 by 2 image: black at its top left corner and the third dot of its bottom row.</summary>
+		string Image()
+		{
+			string file = Path.Combine(dir, "tiny.bmp");
+			using (Bitmap image = new Bitmap(4, 2))
+			{
+				for (int y = 0; y < 2; y++)
+					for (int x = 0; x < 4; x++)
+						image.SetPixel(x, y, (x == 0 && y == 0) || (x == 2 && y == 1) ? Color.Black : Color.White);
+				image.Save(file);
+			}
+			return file;
+		}
+
+		[Fact]
+		public void GraphicsAreTurnedSizedAndSentAsDots()
+		{
+			string image = Image();
+			using (LinePrinter printer = Connected())
+			{
+				printer.WriteGraphic(image, ImageRotation.DEGREE_90, 8, 0, 0);
+				printer.WriteGraphicBase64(Convert.ToBase64String(File.ReadAllBytes(image)), ImageRotation.DEGREE_180, 0, 8, 4);
+				printer.Disconnect();
+			}
+
+			Assert.Equal("\x1B@\x1BG8;2;4;\x40\x00\x80\x00\x1BG0;8;4;\x30\x30\x03\x03", Received("\x03\x03"));
+		}
+
+		[Fact]
+		public void ALabelIsItsFormatWithTheVariablesFilledIn()
+		{
+			using (LabelPrinter printer = new LabelPrinter("PrinterProfile.json", "LabelPrinter1", uri))
+			{
+				printer.Connect();
+				printer.WriteLabel("Shipping", new Dictionary<string, string> { { "Name", "A. Smith" }, { "Parcel", "P-7" } });
+				printer.Disconnect();
+			}
+
+			Assert.Equal("LABEL 400x200\r\nTEXT 10,10 To: A. Smith\r\nTEXT 10,40 \r\nBARCODE 10,80 P-7\r\nPRINT\r\n", Received("PRINT\r\n"));
+		}
+
+		[Fact]
+		public void GetStatusGivesThePrintersAnswer()
+		{
+			Start("\\x1Bv=\\x00\\x12\\x80");
+			using (LinePrinter printer = Connected())
+			{
+				uint[] status = printer.GetStatus();
+				Assert.Equal(3, status.Length);
+				Assert.Equal(new[] { 0u, 0x12u, 0x80u }, new[] { status[0], status[1], status[2] });
+			}
+		}
+
+		[Fact]
+		public void AnUnknownLabelFormatOrAnUnreadableImageIsRefused()
+		{
+			using (LabelPrinter printer = new LabelPrinter("PrinterProfile.json", "LabelPrinter1", uri))
+			{
+				printer.Connect();
+				Assert.Equal(JavaSide.PrinterProxy.ErrorInvalidParameter, JavaError(() => printer.WriteLabel("NoSuchLabel", new Dictionary<string, string>())));
+			}
+			string notAnImage = Path.Combine(dir, "text.bmp");
+			File.WriteAllText(notAnImage, "not an image");
+			using (LinePrinter printer = Connected())
+			{
+				Assert.Equal(JavaSide.PrinterException.ErrorFileInvalid, JavaError(() => printer.WriteGraphic(notAnImage, ImageRotation.DEGREE_0, 0, 0, 0)));
+				Assert.Equal(JavaSide.PrinterException.ErrorFileNotFound, JavaError(() => printer.WriteGraphic(Path.Combine(dir, "none.bmp"), ImageRotation.DEGREE_0, 0, 0, 0)));
+			}
 		}
 	}
 }
