@@ -35,7 +35,7 @@ namespace LinePrinterExample
 				if (port != null) lp.Open(ip, int.Parse(port));
 				else if (ip != null) lp.Open(ip);
 				else lp.Open();
-				for (int line = 1; line <= 14; line++)
+				for (int line = 1; line <= 17; line++)
 				{
 					if (line % 3 == 0) lp.BoldOn();
 					if (line % 4 == 0) lp.UnderlineOn();
