@@ -287,9 +287,7 @@ namespace Android.Runtime
 		/// <summary>Java-side classes are not subclassed by managed ones here, so a non-virtual call is the same call.</summary>
 		public static void CallNonvirtualVoidMethod(IntPtr handle, IntPtr classHandle, IntPtr methodID) { Call(handle, methodID, null); }
 		public static void CallNonvirtualVoidMethod(IntPtr handle, IntPtr classHandle, IntPtr methodID, JValue* args) { Call(handle, methodID, args); }
-		public static bool CallNonvirtualBooleanMethod(IntPtr handle, IntPtr classHandle, IntPtr methodID) { return (bool)Call(handle, methodID, null); }
 		public static int CallNonvirtualIntMethod(IntPtr handle, IntPtr classHandle, IntPtr methodID) { return (int)Call(handle, methodID, null); }
-		public static IntPtr CallNonvirtualObjectMethod(IntPtr handle, IntPtr classHandle, IntPtr methodID) { return NewRef(Call(handle, methodID, null)); }
 		#endregion Methods and fields
 
 		#region Instances
