@@ -24,6 +24,7 @@ namespace Honeywell.Mobility.Print {
 		private FontTypeFlags currentFontType;
 		private FontEffectFlags currentFontEffect;
         private static uint npcpEventCounter = 0; // Don't want to process NPCP warnings if we don't own the port!
+        private static LinePrinter npcpEventOwner = null; // The instance whose handlers are subscribed
 		
 		internal static CommunicationEngine CommEng = null;	
 		#endregion Members
@@ -202,7 +203,7 @@ namespace Honeywell.Mobility.Print {
 			if (CommEng == null)
 			{
 					if (ConfigurationFile==null) ConfigurationFile="ITC_CONFIG.XML";
-					if (PrinterID==null) PrinterID = EnumeratePrinters()[0,0];
+					if (PrinterID==null) PrinterID = EnumeratePrinters(ConfigurationFile)[0,0];
 					LPConstruct();
 			}
 			if (CommEng == null) throw new Exception("ComEng Creation Error");
@@ -270,18 +271,20 @@ namespace Honeywell.Mobility.Print {
 
 			try
 			{
-				// Removes every handler this class registered earlier before adding one again, so
-				// only one subscription is live at a time and warnings are not delivered twice.
+				// Removes every handler this class registered earlier, for whichever instance opened
+				// last, before adding one again, so only one subscription is live at a time and
+				// warnings are not delivered twice.
 				while (npcpEventCounter>0) // Don't want to handle NPCP events if we don't own the port!
 				{
-					NPCPPrint.NPCPEventSink.NPCPWarningEvent -= new NPCPPrint.NPCPEventSink.NPCPWarningHandler(this.HandleNPCPErr);
-					CommEng.Warning -= new CommunicationEngine.WarningEventHandler(CommEng_Warning);
+					NPCPPrint.NPCPEventSink.NPCPWarningEvent -= new NPCPPrint.NPCPEventSink.NPCPWarningHandler(npcpEventOwner.HandleNPCPErr);
+					CommEng.Warning -= new CommunicationEngine.WarningEventHandler(npcpEventOwner.CommEng_Warning);
 					npcpEventCounter--;
 				}
 				// The counter is static because the NPCP sink is static; it counts live
 				// subscriptions across all instances, and after this line it is always exactly
 				// one.
 				npcpEventCounter++;
+				npcpEventOwner = this;
 				NPCPPrint.NPCPEventSink.NPCPWarningEvent += new NPCPPrint.NPCPEventSink.NPCPWarningHandler(this.HandleNPCPErr);
 				CommEng.Warning += new CommunicationEngine.WarningEventHandler(CommEng_Warning);
 
@@ -375,7 +378,7 @@ namespace Honeywell.Mobility.Print {
 				// with the engine itself.
 				while (npcpEventCounter>0) // Don't want to handle NPCP events if we don't own the port!
 				{
-					NPCPPrint.NPCPEventSink.NPCPWarningEvent -= new NPCPPrint.NPCPEventSink.NPCPWarningHandler(this.HandleNPCPErr);
+					NPCPPrint.NPCPEventSink.NPCPWarningEvent -= new NPCPPrint.NPCPEventSink.NPCPWarningHandler(npcpEventOwner.HandleNPCPErr);
 					npcpEventCounter--;
 				}
 				if (exc != null) throw exc;
@@ -1676,8 +1679,8 @@ namespace Honeywell.Mobility.Print {
 			{
   				if(((CommunicationEngineException)e).ErrorType == CommunicationEngineException.ErrorTypes.CONFIG_ERROR)
   				{
-  				    // Error code -2147220222 with an XML inner exception is reported as a bad port
-  				    // specification; without one it is reported as a bad configuration file.
+  				    // Error code -2147220222 is reported as a bad configuration file, with the XML
+  				    // syntax error as the cause when there is one.
   				    if(((CommunicationEngineException)e).ErrorCode == -2147220222)
   				    {
 						if(((CommunicationEngineException)e).InnerException is System.Xml.XmlException)
@@ -1687,7 +1690,7 @@ namespace Honeywell.Mobility.Print {
 								-2147220222,
 								MethodId,
 								"Unknown",
-								"Invalid printer port specification.",((CommunicationEngineException)e).InnerException);
+								"Invalid XML config file.",((CommunicationEngineException)e).InnerException);
 						}
 						else
 						{

@@ -238,10 +238,8 @@ namespace Honeywell.Mobility.Print
                                         portSet.IRDataWriteTimeout.Put(xtrReader.Value);
                                         break;
 
-                                    // IRWRITEINTERVALTIMEOUT is stored in the IP write interval
-                                    // field.
                                     case "IRWRITEINTERVALTIMEOUT":
-                                        portSet.IPWriteIntervalTimeout.Put(xtrReader.Value);
+                                        portSet.IRWriteIntervalTimeout.Put(xtrReader.Value);
                                         break;
 
                                     case "IRREADINTERVALTIMEOUT":
@@ -591,9 +589,9 @@ namespace Honeywell.Mobility.Print
                 if (xtrReader.Read())
                 {
                     xtrReader.Value.Trim();
-                    // The error is raised only when that node is not text and still contains the
-                    // version string, so a file with no version text passes.
-                    if ((xtrReader.NodeType != XmlNodeType.Text) && (xtrReader.Value.IndexOf(FORMATVERSION) >= 0))
+                    // The error is raised when that node is not text or does not contain the
+                    // version string.
+                    if ((xtrReader.NodeType != XmlNodeType.Text) || (xtrReader.Value.IndexOf(FORMATVERSION) < 0))
                     {
                         throw new CommunicationEngineException(
                                     CommunicationEngineException.ErrorTypes.CONFIG_ERROR,

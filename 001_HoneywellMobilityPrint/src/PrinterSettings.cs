@@ -138,6 +138,7 @@ namespace Honeywell.Mobility.Print
 		public PrinterSetting IRModeIRLMP = new PrinterSetting();
 		public PrinterSetting IRReadIntervalTimeout = new PrinterSetting();
 		public PrinterSetting IRServiceName = new PrinterSetting();
+		public PrinterSetting IRWriteIntervalTimeout = new PrinterSetting();
 		public PrinterSetting Parity = new PrinterSetting();
 		public PrinterSetting Port = new PrinterSetting();
 		public PrinterSetting ReadIntervalTimeout = new PrinterSetting();

@@ -104,6 +104,17 @@ namespace Honeywell.Tests
 		}
 
 		[Fact]
+		public void WithNoPrinterIdOpenTakesTheFirstPrinterOfTheConfiguredFile()
+		{
+			LinePrinter lp = Printer(null);
+			lp.Open();
+			lp.WriteLn("first printer");
+			lp.Close();
+
+			Assert.Contains("first printer\r\n", Output());
+		}
+
+		[Fact]
 		public void WritesReachTheFileAndLinesEndWithCrLf()
 		{
 			string data = Path.Combine(dir, "data.txt");
@@ -275,9 +286,9 @@ namespace Honeywell.Tests
 		[Fact]
 		public void ErrorsAreTranslatedByTheirKind()
 		{
-			LinePrinterException e = Assert.Throws<LinePrinterException>(() => Printer("FilePrinter", WriteConfig("<LinePrinterConfig><Printers><FilePrinter FileName=></Printers></LinePrinterConfig>")).Open());
+			LinePrinterException e = Assert.Throws<LinePrinterException>(() => Printer("FilePrinter", WriteConfig("<LinePrinterConfig>FormatVersion = 1.0<Printers><FilePrinter FileName=></Printers></LinePrinterConfig>")).Open());
 			Assert.Equal(LinePrinterException.ERROR_INVALIDXML, e.ErrorCode);
-			Assert.Equal("Invalid printer port specification.", e.Message);
+			Assert.Equal("Invalid XML config file.", e.Message);
 			Assert.IsAssignableFrom<System.Xml.XmlException>(e.InnerException);
 
 			string badPath = Path.Combine(dir, "no", "such", "folder.prn");

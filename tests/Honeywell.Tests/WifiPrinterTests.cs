@@ -130,6 +130,23 @@ namespace Honeywell.Tests
 		}
 
 		[Fact]
+		public void AWarningReachesOnlyThePrinterOpenedLast()
+		{
+			string configFile = Start("trigger=PAPER OUT");
+			LinePrinter first = Printer("WifiPrinter", configFile), last = Printer("WifiPrinter", configFile);
+			int firstWarnings = 0, warning = 0;
+			first.WarningMessageEventEx += (s, e) => firstWarnings++;
+			last.WarningMessageEventEx += (s, e) => warning = e.ErrorCode;
+			first.Open();
+			last.Open();
+			last.WriteLn("trigger");
+			WriteUntil(last, () => warning != 0);
+
+			Assert.Equal(223, warning);
+			Assert.Equal(0, firstWarnings);
+		}
+
+		[Fact]
 		public void AWarningWithNobodyListeningAbortsTheJobUnlessItIsLevelOne()
 		{
 			LinePrinter lp = Printer("WifiPrinter", Start("low=LOW BATTERY", "out=PAPER OUT"));
