@@ -208,9 +208,15 @@ namespace Honeywell.AIDC.CrossPlatform.Print
             {
                 mvarDictionary.Put(dicEntry.Key.ToString(), dicEntry.Value.ToString());
             }
-            mLabelPrinter.WriteLabel(format, mvarDictionary);
-            // Disposed only after WriteLabel returns; if WriteLabel throws, this is skipped.
-            mvarDictionary.Dispose();
+            try
+            {
+                mLabelPrinter.WriteLabel(format, mvarDictionary);
+            }
+            finally
+            {
+                // Disposed whether or not WriteLabel throws.
+                mvarDictionary.Dispose();
+            }
         }
 
         public void SendCustomCommand(string commandID) {

@@ -130,9 +130,13 @@ namespace Honeywell.AIDC.CrossPlatform.Print
 		public override int Receive(int handle, byte[] rcvBuf, out uint unitsReceived, string endFlag)
 		{
 			unitsReceived = 0;
-			// The native call replaces the local rcvBuf, so received data does not reach the
-			// caller's array. Only unitsReceived and the status code come back.
-			return CrossPlatformPrinter.Receive(handle, out rcvBuf, out unitsReceived, endFlag);
+			byte[] outBuf;
+			// The native call hands back a new array; its data is copied into the caller's array,
+			// up to the native unit count and the length of either array.
+			int ret = CrossPlatformPrinter.Receive(handle, out outBuf, out unitsReceived, endFlag);
+			if (ret == 0 && outBuf != null)
+				Array.Copy(outBuf, 0, rcvBuf, 0, Math.Min(Math.Min(unitsReceived, (uint)outBuf.Length), (uint)rcvBuf.Length));
+			return ret;
 		}
 		public override int QueryStr(int handle, string sndBuf, out uint bytesSent, out string rcvBuf, string endFlag)
 		{
@@ -191,9 +195,11 @@ namespace Honeywell.AIDC.CrossPlatform.Print
 		public override int GetSettingBytes(int handle, string setting, out uint source, byte[] rcvBuf)
 		{
 			source = 0;
-			// The bytes the native call returns land in the local parameter and do not reach the
-			// caller. Only source and the status code come back.
-			int ret = CrossPlatformPrinter.GetSettingBytes(handle, setting, out source, out rcvBuf);
+			byte[] outBuf;
+			// The bytes the native call returns are copied into the caller's array, as many as fit.
+			int ret = CrossPlatformPrinter.GetSettingBytes(handle, setting, out source, out outBuf);
+			if (ret == 0 && outBuf != null)
+				Array.Copy(outBuf, 0, rcvBuf, 0, Math.Min(outBuf.Length, rcvBuf.Length));
 			
 			return ret;
 		}

@@ -513,10 +513,17 @@ namespace Honeywell.AIDC.CrossPlatform.Print
         {
             if (false == disposed)
             {
-                // Disconnects before closing; this runs even when disposing is false.
+                // Disconnects before closing; this runs even when disposing is false. A link that
+                // has dropped fails to disconnect; the wrapper is still closed and disposed below.
                 if (IsConnected == true)
                 {
-                    adroidPrintWrap.Disconnect();
+                    try
+                    {
+                        adroidPrintWrap.Disconnect();
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
                 // The wrapper is null after a failed constructor, so Close and Dispose are skipped
                 // in that case.
