@@ -88,7 +88,7 @@ namespace Honeywell.Mobility.DataCollection
               }
 
     [ToolboxBitmap(typeof(BarcodeReader), "Honeywell.Mobility.DataCollection.BarcodeReader.bmp")] 
-    public class BarcodeReader : System.ComponentModel.Component
+    public class BarcodeReader : System.ComponentModel.Component, IDisposable
       {
         // message type values for received messages
         internal const string INTERNAL = "Internal";
@@ -198,10 +198,9 @@ namespace Honeywell.Mobility.DataCollection
             public CSymbologyOptions SymbologyOptions; 
             public PortInfo[] PortInfoArray;
             /// <summary>
-            /// Static, so the flag is shared by every BarcodeReader instance and not kept per
-            /// object.
+            /// Set once this instance has been disposed.
             /// </summary>
-            private static bool barCalledDispose;
+            private bool barCalledDispose;
             private String CurrentScanName;
             private int bcrInstanceHandle;
             private Thread BarcodeWorkerThread;
@@ -383,8 +382,9 @@ namespace Honeywell.Mobility.DataCollection
               SymbologyOptions = null;
               CurrentScanName = null;
               bcrInstanceHandle = 0;
-              // This decrements even when the open never succeeded and the count was never raised.
-              numberOfBarcodeInstance--;
+              // Only a reader that opened was counted, and only its first Dispose takes it off.
+              if(SuccessOpen == true)
+               { numberOfBarcodeInstance--; SuccessOpen = false; }
               if(bcrFormsCtrl != null)
                { bcrFormsCtrl = null; }
               GC.SuppressFinalize(this);
@@ -412,8 +412,7 @@ namespace Honeywell.Mobility.DataCollection
     // does not get called.
   ~BarcodeReader()
       {
-      // Runs the full Dispose only if the application did not already call it. barCalledDispose is
-      // static, so a Dispose on any instance also suppresses this.
+      // Runs the full Dispose only if the application did not already call it.
       if(barCalledDispose == false)
           Dispose();
        }
@@ -523,6 +522,8 @@ namespace Honeywell.Mobility.DataCollection
 			     catch(System.Exception ex1)
                   {
                     string somestr = ex1.Message;
+                    // A read that cannot be decoded reaches the application as a read error.
+                    SendScanError((IntPtr) ex1.HResult);
                   }
             
 			    }//eo If
@@ -749,8 +750,8 @@ namespace Honeywell.Mobility.DataCollection
 
         /// <summary>
         /// Fills the caller's array, walking ports with GetFirstPortID and then GetNextPortID. The
-        /// array must hold at least the native port count. A larger count only sets BCResult to -23
-        /// before the loop indexes past the end.
+        /// array must hold at least the native port count. A larger count sets BCResult to -23
+        /// and fills nothing.
         /// </summary>
         public void GetPortInfo(PortInfo[] myPortInfo)
          {
@@ -764,8 +765,8 @@ namespace Honeywell.Mobility.DataCollection
           System.Text.StringBuilder portStateString = new System.Text.StringBuilder(250);
 	         
           MyHelper.BCResult = DllImportWrapper.ITCSCAN_GetNumPorts(bcrInstanceHandle, ref numberOfPorts );
-	    if( numberOfPorts > PortInfoArray.Length)
-           {   MyHelper.BCResult = -23; }
+	    if( numberOfPorts > myPortInfo.Length)
+           {   MyHelper.BCResult = -23; return; }
 	         
           for(int loopc=0; loopc< numberOfPorts; loopc++)
             {   
@@ -797,11 +798,11 @@ namespace Honeywell.Mobility.DataCollection
 
          public int SetPortState(int portID, int portState) 
 		 { 
-             // States outside 1 to 3 are passed to TestValues with the port ID, and the native
-             // call is still made.
+             // States outside 1 to 3 are reported through TestValues, and the native call is
+             // still made.
              if(portState > 3 || portState < 1)
               {
-                 MyHelper.TestValues(portID, 1, 3, "SetPortState");
+                 MyHelper.TestValues(portState, 1, 3, "SetPortState");
 	    }
 	    int errno = DllImportWrapper.ITCSCAN_SetPortState(bcrInstanceHandle, portID, portState );
 	    MyHelper.BCResult = errno;

@@ -75,6 +75,7 @@ namespace Honeywell.Tests
 			Assert.Equal(0, reader.CurrentBCHandle);
 			Assert.Equal(unchecked((int)0xC14E0000), MyHelper.BCResult);
 			Assert.Null(reader.PortInfoArray);
+			reader.GetPortInfo(new BarcodeReader.PortInfo[2]);
 		}
 
 		[Fact]
@@ -154,6 +155,8 @@ namespace Honeywell.Tests
 			Assert.Equal(new[] { 1, 2 }, new[] { ports[0].PortId, ports[1].PortId });
 			Assert.Equal("External Scanner", ports[1].PortName);
 			Assert.Equal("Disabled", ports[1].PortStateName);
+			reader.GetPortInfo(new BarcodeReader.PortInfo[1]);
+			Assert.Equal(-23, MyHelper.BCResult);
 			int id = 0;
 			Assert.Equal(0, reader.GetFirstPortID(ref id));
 			Assert.Equal(0, reader.GetNextPortID(ref id));
@@ -225,7 +228,10 @@ namespace Honeywell.Tests
 
 			Assert.Equal(0, reader.CurrentBCHandle);
 			Assert.False(Pump(() => reads > 0));
-			Assert.NotEqual(0, Open().CurrentBCHandle);
+			BarcodeReader next = Open();
+			Assert.NotEqual(0, next.CurrentBCHandle);
+			((IDisposable)next).Dispose();
+			Assert.Equal(0, next.CurrentBCHandle);
 		}
 
 		[Fact]
