@@ -1,197 +1,156 @@
 using System;
+
 using Android.Runtime;
-using Java.Interop;
-using Android.Content;
+
+using IPrintProgressListener = Com.Honeywell.Mobility.Print.IPrintProgressListener;
+using Printer = Com.Honeywell.Mobility.Print.Printer;
+using Hashtable = Java.Util.Hashtable;
+
 namespace Com.Honeywell.Mobility.Print
 {
-	/// <summary>
-	/// Binding for the nested Java FacilityCodes class of IPrinterProxy; it only wraps construction
-	/// and exposes no members.
-	/// </summary>
-	[Register ("com/honeywell/mobility/print/IPrinterProxy$FacilityCodes", DoNotGenerateAcw=true)]
-	public class PrinterProxyFacilityCodes : global::Java.Lang.Object
-	{
-		internal static IntPtr java_class_handle;
-		static IntPtr id_ctor;
-
-		internal static IntPtr class_ref {
-			get { return JNIEnv.FindClass ("com/honeywell/mobility/print/IPrinterProxy$FacilityCodes", ref java_class_handle); }
+	// Metadata.xml XPath interface reference: path="/api/package[@name='com.honeywell.mobility.print']/interface[@name='IPrinterProxy']"
+	[Register ("com/honeywell/mobility/print/IPrinterProxy", "", "Com.Honeywell.Mobility.Print.IPrinterProxyInvoker")]
+	public interface IPrinterProxy : IJavaObject {
+		
+		/// <summary>
+		/// The getter is registered against the Java method getBytesWritten with JNI signature ()I,
+		/// so it must stay an int to match the Java return type.
+		/// </summary>
+		int BytesWritten {
+			[Register ("getBytesWritten", "()I", "GetGetBytesWrittenHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")] get;
 		}
+		
+		/// <summary>
+		/// Every Register attribute ties a .NET member to a Java name and JNI signature; renaming
+		/// the Java side or changing a parameter type breaks the binding at run time, not at
+		/// compile time.
+		/// </summary>
+		[Register ("addPrintProgressListener", "(Lcom/honeywell/mobility/print/PrintProgressListener;)V", "GetAddPrintProgressListener_Lcom_honeywell_mobility_print_PrintProgressListener_Handler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void AddPrintProgressListener (IPrintProgressListener p0);
 
-		protected override IntPtr ThresholdClass {
-			get { return class_ref; }
-		}
+		[Register ("close", "()V", "GetCloseHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void Close ();
 
-		protected override global::System.Type ThresholdType {
-			get { return typeof (PrinterProxyFacilityCodes); }
-		}
+		[Register ("connect", "()V", "GetConnectHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void Connect ();
 
 		/// <summary>
-		/// Protected so subclasses and the runtime can wrap an existing Java object without making
-		/// a new one.
+		/// Disconnect returns a Java boolean (signature ()Z), unlike Close and Connect, which
+		/// return void.
 		/// </summary>
-		protected PrinterProxyFacilityCodes (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
+		[Register ("disconnect", "()Z", "GetDisconnectHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		bool Disconnect ();
 
-		[Register (".ctor", "()V", "")]
-		public PrinterProxyFacilityCodes () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
-		{
-			if (Handle != IntPtr.Zero)
-				return;
+		[Register ("endDoc", "()V", "GetEndDocHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void EndDoc ();
 
-			// Subclasses create an instance of their own Java peer type; only the exact type uses
-			// the cached constructor ID.
-			if (GetType () != typeof (PrinterProxyFacilityCodes)) {
-				SetHandle (
-						JNIEnv.StartCreateInstance (GetType (), "()V"),
-						JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (Handle, "()V");
-				return;
-			}
+		[Register ("flush", "()V", "GetFlushHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void Flush ();
 
-			if (id_ctor == IntPtr.Zero)
-				id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
-			SetHandle (
-					JNIEnv.StartCreateInstance (class_ref, id_ctor),
-					JniHandleOwnership.TransferLocalRef);
-			JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor);
-		}
-	}
-
-	/// <summary>
-	/// Holds the error code constants of the Java IPrinterProxy interface; the internal constructor
-	/// keeps it from being subclassed outside this assembly.
-	/// </summary>
-	[Register ("com/honeywell/mobility/print/IPrinterProxy", DoNotGenerateAcw=true)]
-	public abstract class PrinterProxy : global::Java.Lang.Object
-	{
-		internal PrinterProxy ()
-		{
-		}
+		[Register ("formFeed", "()V", "GetFormFeedHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void FormFeed ();
 
 		/// <summary>
-		/// Each error code is read from the Java static field on every access, with only the field
-		/// ID cached, so values follow the installed service rather than being fixed at build time.
+		/// The status comes back as a Java int array ([I) marshalled into a .NET int[]; this
+		/// declaration gives no meaning to its elements.
 		/// </summary>
-		static IntPtr ERROR_ALREADY_CLOSED_jfieldId;
-
-		[Register ("ERROR_ALREADY_CLOSED")]
-		public static int ErrorAlreadyClosed {
-			get {
-				// The field ID is looked up on first use; a missing field on the device surfaces
-				// here on first access, not at load time.
-				if (ERROR_ALREADY_CLOSED_jfieldId == IntPtr.Zero)
-					ERROR_ALREADY_CLOSED_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "ERROR_ALREADY_CLOSED", "I");
-				return JNIEnv.GetStaticIntField (class_ref, ERROR_ALREADY_CLOSED_jfieldId);
-			}
-		}
-
-		static IntPtr ERROR_ALREADY_CONNECTED_jfieldId;
-
-		[Register ("ERROR_ALREADY_CONNECTED")]
-		public static int ErrorAlreadyConnected {
-			get {
-				if (ERROR_ALREADY_CONNECTED_jfieldId == IntPtr.Zero)
-					ERROR_ALREADY_CONNECTED_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "ERROR_ALREADY_CONNECTED", "I");
-				return JNIEnv.GetStaticIntField (class_ref, ERROR_ALREADY_CONNECTED_jfieldId);
-			}
-		}
-
-		static IntPtr ERROR_INVALID_CONTEXT_jfieldId;
-
-		[Register ("ERROR_INVALID_CONTEXT")]
-		public static int ErrorInvalidContext {
-			get {
-				if (ERROR_INVALID_CONTEXT_jfieldId == IntPtr.Zero)
-					ERROR_INVALID_CONTEXT_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "ERROR_INVALID_CONTEXT", "I");
-				return JNIEnv.GetStaticIntField (class_ref, ERROR_INVALID_CONTEXT_jfieldId);
-			}
-		}
-
-		static IntPtr ERROR_INVALID_PARAMETER_jfieldId;
-
-		[Register ("ERROR_INVALID_PARAMETER")]
-		public static int ErrorInvalidParameter {
-			get {
-				if (ERROR_INVALID_PARAMETER_jfieldId == IntPtr.Zero)
-					ERROR_INVALID_PARAMETER_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "ERROR_INVALID_PARAMETER", "I");
-				return JNIEnv.GetStaticIntField (class_ref, ERROR_INVALID_PARAMETER_jfieldId);
-			}
-		}
-
-		static IntPtr ERROR_INVALID_THREAD_jfieldId;
-
-		[Register ("ERROR_INVALID_THREAD")]
-		public static int ErrorInvalidThread {
-			get {
-				if (ERROR_INVALID_THREAD_jfieldId == IntPtr.Zero)
-					ERROR_INVALID_THREAD_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "ERROR_INVALID_THREAD", "I");
-				return JNIEnv.GetStaticIntField (class_ref, ERROR_INVALID_THREAD_jfieldId);
-			}
-		}
-
-		static IntPtr ERROR_NOT_SUPPORTED_jfieldId;
-
-		[Register ("ERROR_NOT_SUPPORTED")]
-		public static int ErrorNotSupported {
-			get {
-				if (ERROR_NOT_SUPPORTED_jfieldId == IntPtr.Zero)
-					ERROR_NOT_SUPPORTED_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "ERROR_NOT_SUPPORTED", "I");
-				return JNIEnv.GetStaticIntField (class_ref, ERROR_NOT_SUPPORTED_jfieldId);
-			}
-		}
-
-		static IntPtr ERROR_NO_CONNECTION_jfieldId;
-
-		[Register ("ERROR_NO_CONNECTION")]
-		public static int ErrorNoConnection {
-			get {
-				if (ERROR_NO_CONNECTION_jfieldId == IntPtr.Zero)
-					ERROR_NO_CONNECTION_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "ERROR_NO_CONNECTION", "I");
-				return JNIEnv.GetStaticIntField (class_ref, ERROR_NO_CONNECTION_jfieldId);
-			}
-		}
-
-		static IntPtr ERROR_SERVICE_NOT_AVAILABLE_jfieldId;
-
-		[Register ("ERROR_SERVICE_NOT_AVAILABLE")]
-		public static int ErrorServiceNotAvailable {
-			get {
-				if (ERROR_SERVICE_NOT_AVAILABLE_jfieldId == IntPtr.Zero)
-					ERROR_SERVICE_NOT_AVAILABLE_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "ERROR_SERVICE_NOT_AVAILABLE", "I");
-				return JNIEnv.GetStaticIntField (class_ref, ERROR_SERVICE_NOT_AVAILABLE_jfieldId);
-			}
-		}
-
-		static IntPtr ERROR_UNEXPECTED_EXCEPTION_jfieldId;
-
-		[Register ("ERROR_UNEXPECTED_EXCEPTION")]
-		public static int ErrorUnexpectedException {
-			get {
-				if (ERROR_UNEXPECTED_EXCEPTION_jfieldId == IntPtr.Zero)
-					ERROR_UNEXPECTED_EXCEPTION_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "ERROR_UNEXPECTED_EXCEPTION", "I");
-				return JNIEnv.GetStaticIntField (class_ref, ERROR_UNEXPECTED_EXCEPTION_jfieldId);
-			}
-		}
+		[Register ("getStatus", "()[I", "GetGetStatusHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		int[] GetStatus ();
 
 		/// <summary>
-		/// Resolved in the static initializer, so the Java class must exist before any error code
-		/// is read; this reference is separate from the class_ref cache used in BuildConfig.
+		/// Init takes the owning Printer, three strings and a Printer.ExtraSettings, in that order,
+		/// matching the JNI signature exactly; reordering the parameters breaks the binding.
 		/// </summary>
-		static IntPtr class_ref = JNIEnv.FindClass ("com/honeywell/mobility/print/IPrinterProxy");
-	}
+		[Register ("init", "(Lcom/honeywell/mobility/print/Printer;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lcom/honeywell/mobility/print/Printer$ExtraSettings;)V", "GetInit_Lcom_honeywell_mobility_print_Printer_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lcom_honeywell_mobility_print_Printer_ExtraSettings_Handler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void Init (Printer p0, string p1, string p2, string p3, Printer.ExtraSettings p4);
 
-	/// <summary>
-	/// Kept so older code naming PrinterProxyConsts still compiles; the private constructor means
-	/// it can never be instantiated or subclassed.
-	/// </summary>
-	[Register ("com/honeywell/mobility/print/IPrinterProxy", DoNotGenerateAcw=true)]
-	[Obsolete ("Use the 'PrinterProxy' type. This type will be removed in a future release.")]
-	public abstract class PrinterProxyConsts : PrinterProxy
-	{
-		private PrinterProxyConsts ()
-		{
-		}
+		[Register ("newLine", "(I)V", "GetNewLine_IHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void NewLine (int p0);
+
+		[Register ("removePrintProgressListener", "(Lcom/honeywell/mobility/print/PrintProgressListener;)V", "GetRemovePrintProgressListener_Lcom_honeywell_mobility_print_PrintProgressListener_Handler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void RemovePrintProgressListener (IPrintProgressListener p0);
+
+		[Register ("sendCustomCommand", "(Ljava/lang/String;)V", "GetSendCustomCommand_Ljava_lang_String_Handler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void SendCustomCommand (string p0);
+
+		[Register ("setBold", "(Z)V", "GetSetBold_ZHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void SetBold (bool p0);
+
+		[Register ("setCompress", "(Z)V", "GetSetCompress_ZHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void SetCompress (bool p0);
+
+		[Register ("setDoubleHigh", "(Z)V", "GetSetDoubleHigh_ZHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void SetDoubleHigh (bool p0);
+
+		[Register ("setDoubleWide", "(Z)V", "GetSetDoubleWide_ZHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void SetDoubleWide (bool p0);
+
+		[Register ("setItalic", "(Z)V", "GetSetItalic_ZHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void SetItalic (bool p0);
+
+		[Register ("setSettingBool", "(Ljava/lang/String;Z)V", "GetSetSettingBool_Ljava_lang_String_ZHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void SetSettingBool (string p0, bool p1);
+
+		/// <summary>
+		/// The byte array is marshalled as a Java byte[] ([B) across JNI.
+		/// </summary>
+		[Register ("setSettingBytes", "(Ljava/lang/String;[B)V", "GetSetSettingBytes_Ljava_lang_String_arrayBHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void SetSettingBytes (string p0, byte[] p1);
+
+		[Register ("setSettingNum", "(Ljava/lang/String;I)V", "GetSetSettingNum_Ljava_lang_String_IHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void SetSettingNum (string p0, int p1);
+
+		[Register ("setSettingString", "(Ljava/lang/String;Ljava/lang/String;)V", "GetSetSettingString_Ljava_lang_String_Ljava_lang_String_Handler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void SetSettingString (string p0, string p1);
+
+		[Register ("setStrikeout", "(Z)V", "GetSetStrikeout_ZHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void SetStrikeout (bool p0);
+
+		[Register ("setUnderline", "(Z)V", "GetSetUnderline_ZHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void SetUnderline (bool p0);
+
+		[Register ("startFileEcho", "(Ljava/lang/String;Z)V", "GetStartFileEcho_Ljava_lang_String_ZHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void StartFileEcho (string p0, bool p1);
+
+		[Register ("stopFileEcho", "()V", "GetStopFileEchoHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void StopFileEcho ();
+
+		/// <summary>
+		/// Write is overloaded on byte[] and string; each overload is registered separately because
+		/// the JNI signatures differ, ([B)V versus (Ljava/lang/String;)V.
+		/// </summary>
+		[Register ("write", "([B)V", "GetWrite_arrayBHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void Write (byte[] p0);
+
+		[Register ("write", "(Ljava/lang/String;)V", "GetWrite_Ljava_lang_String_Handler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void Write (string p0);
+
+		/// <summary>
+		/// The first int is passed straight through as a Java int; BarcodeSymbology values such as
+		/// 1 or 2 need an explicit cast to reach it.
+		/// </summary>
+		[Register ("writeBarcode", "(ILjava/lang/String;II)V", "GetWriteBarcode_ILjava_lang_String_IIHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void WriteBarcode (int p0, string p1, int p2, int p3);
+
+		/// <summary>
+		/// WriteGraphic and WriteGraphicBase64 share the signature (String, int, int, int, int) and
+		/// differ only in the Java method they call.
+		/// </summary>
+		[Register ("writeGraphic", "(Ljava/lang/String;IIII)V", "GetWriteGraphic_Ljava_lang_String_IIIIHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void WriteGraphic (string p0, int p1, int p2, int p3, int p4);
+
+		[Register ("writeGraphicBase64", "(Ljava/lang/String;IIII)V", "GetWriteGraphicBase64_Ljava_lang_String_IIIIHandler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void WriteGraphicBase64 (string p0, int p1, int p2, int p3, int p4);
+
+		/// <summary>
+		/// Label values go across as a java.util.Hashtable, not a .NET dictionary, so callers must
+		/// build a Java.Util.Hashtable.
+		/// </summary>
+		[Register ("writeLabel", "(Ljava/lang/String;Ljava/util/Hashtable;)V", "GetWriteLabel_Ljava_lang_String_Ljava_util_Hashtable_Handler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void WriteLabel (string p0, Hashtable p1);
+
+		[Register ("writeLine", "(Ljava/lang/String;)V", "GetWriteLine_Ljava_lang_String_Handler:Com.Honeywell.Mobility.Print.IPrinterProxyInvoker, Honeywell.AIDC.CrossPlatform.Print")]
+		void WriteLine (string p0);
+
 	}
 }
