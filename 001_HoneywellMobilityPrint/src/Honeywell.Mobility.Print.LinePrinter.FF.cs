@@ -138,7 +138,7 @@ namespace Honeywell.Mobility.Print {
   				{
   				    throw new LinePrinterException(
   						LinePrinterException.ErrorTypes.CONFIG_ERROR,
-  						-2147220222,
+  						LinePrinterException.ERROR_INVALIDXML,
   						MethodIdentification.EnumeratePrinters,
   						"Unknown", "Invalid XML config file.");
   				    
@@ -147,7 +147,7 @@ namespace Honeywell.Mobility.Print {
   				// Any other internal error gets mapped to this 
 				throw new LinePrinterException(
 	                LinePrinterException.ErrorTypes.SYSTEM_ERROR,
-					-2147418113,
+					LinePrinterException.E_UNEXPECTED,
 					MethodIdentification.EnumeratePrinters,
 					"Unknown",
 				    "Unexpected error in EnumeratePrinters.", e);
@@ -190,7 +190,7 @@ namespace Honeywell.Mobility.Print {
 		{
 			if(newPort >= 65536) throw new LinePrinterException(
 	                LinePrinterException.ErrorTypes.CONFIG_ERROR,
-					-2147221454,
+					LinePrinterException.ERROR_NOT_SUPPORTED,
 					MethodIdentification.Open,
 					"Invalid printer port specification.");
 
@@ -1679,15 +1679,15 @@ namespace Honeywell.Mobility.Print {
 			{
   				if(((CommunicationEngineException)e).ErrorType == CommunicationEngineException.ErrorTypes.CONFIG_ERROR)
   				{
-  				    // Error code -2147220222 is reported as a bad configuration file, with the XML
+  				    // ERROR_INVALIDXML is reported as a bad configuration file, with the XML
   				    // syntax error as the cause when there is one.
-  				    if(((CommunicationEngineException)e).ErrorCode == -2147220222)
+  				    if(((CommunicationEngineException)e).ErrorCode == LinePrinterException.ERROR_INVALIDXML)
   				    {
 						if(((CommunicationEngineException)e).InnerException is System.Xml.XmlException)
 						{
   					    	return new LinePrinterException(
   								LinePrinterException.ErrorTypes.CONFIG_ERROR,
-								-2147220222,
+								LinePrinterException.ERROR_INVALIDXML,
 								MethodId,
 								"Unknown",
 								"Invalid XML config file.",((CommunicationEngineException)e).InnerException);
@@ -1696,17 +1696,17 @@ namespace Honeywell.Mobility.Print {
 						{
   					    	return new LinePrinterException(
   								LinePrinterException.ErrorTypes.CONFIG_ERROR,
-								-2147220222,
+								LinePrinterException.ERROR_INVALIDXML,
 								MethodId,
 								"Unknown",
 								"Invalid XML config file.",e);
 						}	
   				    }
-  	  			    if(((CommunicationEngineException)e).ErrorCode == -2147220221)
+  	  			    if(((CommunicationEngineException)e).ErrorCode == LinePrinterException.ERROR_REGISTERDEVICE)
   				    {
   					    return new LinePrinterException(
   								LinePrinterException.ErrorTypes.CONFIG_ERROR,
-								-2147220221,
+								LinePrinterException.ERROR_REGISTERDEVICE,
 								MethodId,
 								GetLogicalPrinterPort(),
 								"Could not register printer driver.",e);
@@ -1715,7 +1715,7 @@ namespace Honeywell.Mobility.Print {
 					// All other configuration errors will come back to here.
   					return new LinePrinterException(
   					    LinePrinterException.ErrorTypes.CONFIG_ERROR,
-						-2147221454,
+						LinePrinterException.ERROR_NOT_SUPPORTED,
 						MethodId,
 						GetLogicalPrinterPort(),
 						"Invalid printer port specification.", e);
@@ -1792,13 +1792,13 @@ namespace Honeywell.Mobility.Print {
 
 				return new LinePrinterException(
 					LinePrinterException.ErrorTypes.SYSTEM_ERROR,
-					-2147418113, 
+					LinePrinterException.E_UNEXPECTED, 
 					MethodId, GetLogicalPrinterPort(), 
 					"Unexpected error in " + FuncName + ".",e);
 			}
 			return new LinePrinterException(
 				LinePrinterException.ErrorTypes.SYSTEM_ERROR,
-				-2147418113, 
+				LinePrinterException.E_UNEXPECTED, 
 				MethodId, GetLogicalPrinterPort(), 
 				"Unexpected error in " + FuncName + ".",e);
 		}//end ExceptionHandler

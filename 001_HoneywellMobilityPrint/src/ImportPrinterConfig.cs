@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
-using Honeywell.Mobility.Print;
 
 namespace Honeywell.Mobility.Print
 {
@@ -63,7 +62,7 @@ namespace Honeywell.Mobility.Print
                 GetPrinterStatusSettings(PrnSet.Statuses.GetStr(), ref statusSettings, ref xtrReader);
                 // A printer entry with no FileName attribute makes the port section required. If
                 // FileName is present, a missing port entry is tolerated.
-                GetPortSettings(PrnSet.EntryName.GetStr(), ref PortSet, ref xtrReader, PrnSet.FileName.GetStr().Length == 0 ? true : false);
+                GetPortSettings(PrnSet.EntryName.GetStr(), ref PortSet, ref xtrReader, PrnSet.FileName.GetStr().Length == 0);
 
                 if (xtrReader != null)
                     xtrReader.Close();
@@ -77,7 +76,7 @@ namespace Honeywell.Mobility.Print
                 // are wrapped with the invalid-XML code. Anything else becomes E_UNEXPECTED, and
                 // its original exception is not attached.
                 if (er is CommunicationEngineException)
-                    throw (CommunicationEngineException)er;
+                    throw er;
                 else if (er is XmlException)
                     throw new CommunicationEngineException(
                     CommunicationEngineException.ErrorTypes.CONFIG_ERROR,

@@ -9,16 +9,15 @@ namespace Honeywell.Mobility.Print
     {
 
         //COM Error codes used by SendMessage to report XML config errors for Printer
-        public const int E_UNEXPECTED = unchecked((int)-2147418113);
+        public const int E_UNEXPECTED = -2147418113;
         /// <summary>
-        /// This value is the HRESULT form of the code, so it is negative as an int; unchecked keeps
-        /// the cast legal for any literal outside the int range.
+        /// This value is the HRESULT form of the code, so it is negative as an int.
         /// </summary>
-        public const int ERROR_NOT_SUPPORTED = unchecked((int)-2147221454);
-        public const int ERROR_INVALIDXML = unchecked((int)-2147220222);
-        public const int ERROR_REGISTERDEVICE = unchecked((int)-2147220221);
-        public const int ERROR_NOIRDADEVICE = unchecked((int)-2147220223);
-        public const int COR_E_IO = unchecked((int)-2146232800);
+        public const int ERROR_NOT_SUPPORTED = -2147221454;
+        public const int ERROR_INVALIDXML = -2147220222;
+        public const int ERROR_REGISTERDEVICE = -2147220221;
+        public const int ERROR_NOIRDADEVICE = -2147220223;
+        public const int COR_E_IO = -2146232800;
 
         /// <summary>
 		/// Enumeration of error types
