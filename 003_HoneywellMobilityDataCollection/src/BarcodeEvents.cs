@@ -374,9 +374,8 @@ namespace Honeywell.Mobility.DataCollection
                   BarcodeWorkerThread.Join(1000);
                  }
               }
-              catch(System.Exception ex)
+              catch(System.Exception)
                 {
-                 string somestr = ex.Message;
                 }
               Symbology = null;
               SymbologyOptions = null;
@@ -401,9 +400,8 @@ namespace Honeywell.Mobility.DataCollection
                  {
                   base.Dispose(disposing);
                  }
-                 catch(System.Exception ex)
+                 catch(System.Exception)
                   {
-                    string somestr = ex.Message;
                   }
              }
 
@@ -438,9 +436,7 @@ namespace Honeywell.Mobility.DataCollection
 	      
 	              if (retVal != SUCCESS)
 	                 return;
-                
-               int ptrTemp = eventType;
-	              switch(ptrTemp)
+	              switch(eventType)
 	               {
 	                  case (int) MSG_BARCODEDATA_READ: 
                                            // For read and notify messages, MsgPointer is a native
@@ -511,9 +507,8 @@ namespace Honeywell.Mobility.DataCollection
 			                      // overwriting the shared field before it is used.
 			                      bcrFormsCtrl.Invoke(new System.EventHandler(BarcodeReadEvent));
 			                    }
-			                  catch(System.Exception ex)
+			                  catch(System.Exception)
 			                    {
-			                       string somestr=ex.Message;
 			                    }
 			                }
 		    		 
@@ -521,7 +516,6 @@ namespace Honeywell.Mobility.DataCollection
 			     }
 			     catch(System.Exception ex1)
                   {
-                    string somestr = ex1.Message;
                     // A read that cannot be decoded reaches the application as a read error.
                     SendScanError((IntPtr) ex1.HResult);
                   }
@@ -578,16 +572,14 @@ namespace Honeywell.Mobility.DataCollection
 			                {
 			                  bcrFormsCtrl.Invoke(new System.EventHandler(ScannerNotifyEvent));
 			                }
-			              catch(System.Exception ex)
+			              catch(System.Exception)
 			                {
-			                  string somestr=ex.Message;
 			                }
 			             }
                }
              }
-           catch(System.Exception ex)
+           catch(System.Exception)
                   {
-                    string somestr = ex.Message;
                   }
          }
      }// EO void SendScanNotificationData
@@ -631,13 +623,11 @@ namespace Honeywell.Mobility.DataCollection
               // below.
               bcrFormsCtrl.Invoke(new System.EventHandler(BarcodeReadErrorEventInfo));
             }
-           catch(System.ArgumentException ex)
+           catch(System.ArgumentException)
              {
-              string strNS = ex.Message;
              }
-               catch(System.Exception ex)
+               catch(System.Exception)
                {
-                               string somestr=ex.Message;
                }
               }
      }
@@ -817,7 +807,7 @@ namespace Honeywell.Mobility.DataCollection
             
 	    // The ref string is updated only on success, so the caller's old value remains when the
 	    // call fails.
-	    if(result == 0)
+	    if(result == SUCCESS)
 		 {
 	     	   portState = PortState.ToString();
 	      }
@@ -879,7 +869,7 @@ namespace Honeywell.Mobility.DataCollection
                retrslt = DllImportWrapper.ITCSCAN_GetPortDeviceType(bcrInstanceHandle, PortID, dType);
                 
                // As in GetPortState, the output is assigned only when the native result is 0.
-               if(retrslt == 0)
+               if(retrslt == SUCCESS)
                   {
                       DeviceType = dType.ToString();
                   }
@@ -893,7 +883,7 @@ namespace Honeywell.Mobility.DataCollection
                int retrslt = 0;
                System.Text.StringBuilder pName =new System.Text.StringBuilder(255);
                retrslt = DllImportWrapper.ITCSCAN_GetPortName(bcrInstanceHandle,PortID, pName);
-               if(retrslt == 0)
+               if(retrslt == SUCCESS)
                  PortName = pName.ToString();
                return retrslt;
              }
@@ -991,8 +981,7 @@ namespace Honeywell.Mobility.DataCollection
                 // this layout.
                 cmdCode[3]=(byte)strLen;
 
-                byte[] myByteArray = new byte[strLen];
-                myByteArray = System.Text.Encoding.ASCII.GetBytes( InStrValue);
+                byte[] myByteArray = System.Text.Encoding.ASCII.GetBytes( InStrValue);
 	         
                 myByteArray.CopyTo(cmdCode, 4);
                 MyHelper.BCResult = DllImportWrapper.ITCSCAN_SetConfigInfo(pHandle, cmdCode, commandLen);
